@@ -1,0 +1,40 @@
+using Splash_Rebirth;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text.RegularExpressions;
+
+namespace SplashAuthenticator
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            string[] arguments = Environment.GetCommandLineArgs();
+
+            for (int i = 1; i < arguments.Length; i++)
+            {
+                string arg = arguments[i];
+                Match match = Regex.Match(arg, "^Splash_Rebirth:\\/\\/\"?(.*)\"?$");
+                GroupCollection groups = match.Groups;
+                string server = groups[1].ToString();
+                Console.WriteLine(server);
+
+                Process[] processes = Process.GetProcessesByName("IGWEL");
+
+                for (int j = 0; j < processes.Length; j++)
+                {
+                    Process process = processes[j];
+
+                    string[] array = new string[1];
+                    array[0] = process.MainModule.FileName;
+                    string dir = Path.Combine(array);
+
+                    dir = Path.GetDirectoryName(dir);
+                    Config config = new Config(dir + "\\Forklift.ini");
+                    config.Write("Values", "server", server);
+                }
+            }
+        }
+    }
+}
