@@ -15,7 +15,7 @@ namespace SplashAuthenticator
             for (int i = 1; i < arguments.Length; i++)
             {
                 string arg = arguments[i];
-                Match match = Regex.Match(arg, "^Splash_Rebirth:\\/\\/\"?(.*)\"?$");
+                Match match = Regex.Match(arg, "^Splash_Rebirth:\\/\\/\"?(.*?)\"?$");
                 GroupCollection groups = match.Groups;
                 string server = groups[1].ToString();
                 Console.WriteLine(server);
