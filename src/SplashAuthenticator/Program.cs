@@ -16,6 +16,10 @@ namespace SplashAuthenticator
             {
                 string arg = arguments[i];
                 Match match = Regex.Match(arg, "^Splash_Rebirth:\\/\\/\"?(.*?)\"?$");
+                if (!match.Success)
+                {
+                    continue;
+                }
                 GroupCollection groups = match.Groups;
                 string server = groups[1].ToString();
                 Console.WriteLine(server);

@@ -20,6 +20,7 @@ namespace SplashAuthenticator.Tests
                 ProcessStartInfo info = new ProcessStartInfo("dotnet");
                 info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "SplashAuthenticator.dll"));
                 info.ArgumentList.Add("Splash_Rebirth://\"play.example.net\"");
+                info.ArgumentList.Add("--help");
                 info.RedirectStandardOutput = true;
                 Process program = Process.Start(info);
                 string output = program.StandardOutput.ReadToEnd();
