@@ -30,11 +30,7 @@ namespace SplashAuthenticator
                 {
                     Process process = processes[j];
 
-                    string[] array = new string[1];
-                    array[0] = process.MainModule.FileName;
-                    string dir = Path.Combine(array);
-
-                    dir = Path.GetDirectoryName(dir);
+                    string dir = Path.GetDirectoryName(process.MainModule.FileName);
                     Config config = new Config(dir + "\\Forklift.ini");
                     config.Write("Values", "server", server);
                 }
