@@ -26,7 +26,7 @@ namespace Splash_Rebirth
             int num = 255;
 
             StringBuilder stringBuilder = new StringBuilder(num);
-            int result = GetPrivateProfileString(Section, Key, "", stringBuilder, num, IniPath);
+            GetPrivateProfileString(Section, Key, "", stringBuilder, num, IniPath);
             return stringBuilder.ToString();
         }
 
@@ -36,7 +36,7 @@ namespace Splash_Rebirth
 
             for (int i = 0; i < text.Length; i++)
             {
-                char c = (char)((int)text[i] ^ 0x69);
+                char c = (char)(text[i] ^ 0x69);
 
                 text2 += c.ToString();
             }
