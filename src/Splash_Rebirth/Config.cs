@@ -23,24 +23,24 @@ namespace Splash_Rebirth
         }
         public string Read(string Section, string Key)
         {
-            int num = 255;
+            int size = 255;
 
-            StringBuilder stringBuilder = new StringBuilder(num);
-            GetPrivateProfileString(Section, Key, "", stringBuilder, num, IniPath);
+            StringBuilder stringBuilder = new StringBuilder(size);
+            GetPrivateProfileString(Section, Key, "", stringBuilder, size, IniPath);
             return stringBuilder.ToString();
         }
 
         public string Crypt(string text)
         {
-            string text2 = string.Empty;
+            string result = string.Empty;
 
             for (int i = 0; i < text.Length; i++)
             {
                 char c = (char)(text[i] ^ 0x69);
 
-                text2 += c.ToString();
+                result += c.ToString();
             }
-            return text2;
+            return result;
         }
     }
 }
